@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class counter : MonoBehaviour {
+	public int counter2 ;
+	public bool yes;
+	public bool yes1;
+	// Use this for initialization
+	void Start () {
+		counter2 = 6;
+		yes = true;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+	
+	}
+	/// <summary>
+	/// Empty body, so increment messages change nothing here.
+	/// </summary>
+	void increment(){
+	}
+}
