@@ -56,7 +56,7 @@ public class masterObject : MonoBehaviour
 			
 			GUI.Box (backR, string.Empty, backS);
 			if (GUI.Button (MainMenuR, string.Empty, MainMenuS)) {
-				Application.LoadLevel ("Main_menu");
+				Application.LoadLevel ("menu");
 				
 			}
 			

@@ -45,6 +45,9 @@ static class Play
 		Engine.Click(r.x + r.width / 2, r.y + r.height / 2);
 	}
 
+	/// <summary>Clicks the middle of a rect that a script draws a button in.</summary>
+	public static void Click(Rect r) { Engine.Click(r.x + r.width / 2, r.y + r.height / 2); }
+
 	public static bool Shows(string style) { return Engine.Drawn.Any(d => d.style == style); }
 
 	public static int Count(string name) { return Engine.Objects.Count(g => g.name == name); }
