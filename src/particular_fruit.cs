@@ -20,7 +20,7 @@ public class particular_fruit : MonoBehaviour
 	private float native_height = 800;
 	public bool adToggle;
 	/// <summary>
-	/// This is a static, so the hit count carries across scene loads unless something resets it.
+	/// This is a static, so the hit count survives scene loads; Start resets it.
 	/// </summary>
 	public static int counter_mode_02;
 	
@@ -34,7 +34,8 @@ public class particular_fruit : MonoBehaviour
 		pumpkins=10;
 		
 		adToggle=true;
-		
+		// Static, so reset here: a restarted round starts again at zero hits.
+		counter_mode_02 = 0;
 	
 		
 	}

@@ -20,4 +20,35 @@ public class RoundTests
 		Play.Click(Master.MainMenuR);
 		Assert.Equal("menu", Application.loadedLevelName);
 	}
+
+	static void HitPumpkins(int count)
+	{
+		Play.StopSpawning();
+		while (particular_fruit.counter_mode_02 < count)
+			Play.Hit("pump");
+		Engine.Frame();
+	}
+
+	[Fact]
+	public void TenPumpkinHitsEndTheFruitRoundAndItsButtonsWork()
+	{
+		Play.Level("Fruit_mode");
+		HitPumpkins(10);
+		Assert.Equal(0, Time.timeScale);
+		Assert.Contains(Engine.Drawn, d => d.text == "Hit: 10");
+		Play.Click(GameObject.Find("pump").GetComponent<particular_fruit>().RestartR);
+		Engine.Frame();
+		Assert.Equal(1, Time.timeScale);
+		Assert.Contains(Engine.Drawn, d => d.text == "Hit: 0");
+
+		HitPumpkins(10);
+		Play.Click(GameObject.Find("pump").GetComponent<particular_fruit>().modeR);
+		Assert.Equal("mode1", Application.loadedLevelName);
+		Engine.Frame();
+		Play.Press("FruitS");
+		Engine.Frame();
+		HitPumpkins(10);
+		Play.Click(GameObject.Find("pump").GetComponent<particular_fruit>().MainMenuR);
+		Assert.Equal("menu", Application.loadedLevelName);
+	}
 }
