@@ -100,7 +100,7 @@ public class masterObject : MonoBehaviour
 			  }	
 		     }
 		
-	   if(Application.loadedLevelName == "Fruit_mode" && counter_mode_02 == 10 && score){
+	   if(Application.loadedLevelName == "Fruit_mode" && particular_fruit.counter_mode_02 == 10 && score){
 			
 			LevelCompleteGui.isComplete =true;
 			score = false;

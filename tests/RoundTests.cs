@@ -51,4 +51,20 @@ public class RoundTests
 		Play.Click(GameObject.Find("pump").GetComponent<particular_fruit>().MainMenuR);
 		Assert.Equal("menu", Application.loadedLevelName);
 	}
+
+	static LevelCompleteGui Complete { get { return GameObject.Find("ui").GetComponent<LevelCompleteGui>(); } }
+
+	[Fact]
+	public void TenPumpkinsInFruitModeCompleteTheLevelWithOneAd()
+	{
+		Play.Level("Fruit_mode");
+		int before = Engine.Log.Count;
+		HitPumpkins(10);
+		Engine.Run(1);
+		Assert.True(LevelCompleteGui.isComplete);
+		Assert.Equal(2, PlayerPrefs.GetInt("SavedLevel"));
+		Assert.Equal(1, Play.Logged("Ad shown: default", before));
+		Play.Click(Complete.MainMenuR);
+		Assert.Equal("menu", Application.loadedLevelName);
+	}
 }
