@@ -16,8 +16,9 @@ public class counter : MonoBehaviour {
 	
 	}
 	/// <summary>
-	/// Empty body, so increment messages change nothing here.
+	/// Each increment message, sent by a pumpkin hit, raises the count that masterObject checks.
 	/// </summary>
 	void increment(){
+		masterObject.counter_mode_01++;
 	}
 }

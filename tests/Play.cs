@@ -75,8 +75,8 @@ static class Play
 	/// <summary>Stops the spawners and clears what they threw, so that a test places what it throws at.</summary>
 	public static void StopSpawning()
 	{
-		GameObject.Find("spawner").SetActive(false);
-		GameObject.Find("bombs").SetActive(false);
+		Resolve<Transform>("spawner").gameObject.SetActive(false);
+		Resolve<Transform>("bombs").gameObject.SetActive(false);
 		foreach (var g in Engine.Objects.Where(g => g.GetComponent<Rigidbody>() != null))
 			UnityEngine.Object.Destroy(g);
 		Engine.Frame();

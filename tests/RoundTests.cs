@@ -24,7 +24,7 @@ public class RoundTests
 	static void HitPumpkins(int count)
 	{
 		Play.StopSpawning();
-		while (particular_fruit.counter_mode_02 < count)
+		for (int i = 0; i < count; i++)
 			Play.Hit("pump");
 		Engine.Frame();
 	}
@@ -66,5 +66,38 @@ public class RoundTests
 		Assert.Equal(1, Play.Logged("Ad shown: default", before));
 		Play.Click(Complete.MainMenuR);
 		Assert.Equal("menu", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void SixPumpkinsInSurvivalAndTheClockInTimerModeCompleteLevelsAndTheSavedLevelNeverGoesDown()
+	{
+		Play.Level("Survival_mode");
+		int before = Engine.Log.Count;
+		HitPumpkins(5);
+		Assert.False(LevelCompleteGui.isComplete);
+		HitPumpkins(1);
+		Assert.True(LevelCompleteGui.isComplete);
+		Assert.Equal(1, PlayerPrefs.GetInt("SavedLevel"));
+		Assert.Equal(1, Play.Logged("Ad shown: default", before));
+		Play.Click(Complete.NextR);
+		Assert.Equal("mode1", Application.loadedLevelName);
+
+		Engine.Frame();
+		Play.Press("TimerS");
+		Engine.Run(61);
+		Assert.True(LevelCompleteGui.isComplete);
+		Assert.Equal(3, PlayerPrefs.GetInt("SavedLevel"));
+		Assert.Single(Engine.Drawn, d => d.style == "NextS");
+		Play.Press("NextS");
+		Engine.Frame();
+		Play.Press("SurvivalS");
+		Engine.Frame();
+		HitPumpkins(6);
+		Assert.True(LevelCompleteGui.isComplete);
+		Assert.Equal(3, PlayerPrefs.GetInt("SavedLevel"));
+		Play.Click(Complete.RestartR);
+		Engine.Frame();
+		Assert.Equal("Survival_mode", Application.loadedLevelName);
+		Assert.False(LevelCompleteGui.isComplete);
 	}
 }
