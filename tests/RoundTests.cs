@@ -100,4 +100,37 @@ public class RoundTests
 		Assert.Equal("Survival_mode", Application.loadedLevelName);
 		Assert.False(LevelCompleteGui.isComplete);
 	}
+
+	static float Red(int cross) { return GameObject.Find("cross" + cross).renderer.material.color.r; }
+
+	/// <summary>Plays until the spawner's balls have fallen past five times.</summary>
+	static void MissFiveBalls()
+	{
+		for (int missed = 1; missed <= 5; missed++) {
+			for (int i = 0; i < 60 / Engine.step && fruitmissed.counter_mode_01 < missed; i++)
+				Engine.Frame();
+			Engine.Frame();
+			Assert.Equal(255, Red(missed - 1));
+			if (missed < 5)
+				Assert.Equal(1, Red(missed));
+		}
+	}
+
+	[Fact]
+	public void FiveMissedBallsMarkTheCrossesAndEndTheSurvivalRound()
+	{
+		Play.Level("Survival_mode");
+		MissFiveBalls();
+		Assert.Equal(0, Time.timeScale);
+		Assert.Contains(Engine.Drawn, d => d.text == "Fruit: 5");
+		Assert.Contains(Engine.Drawn, d => d.text == "Score: 0");
+		var end = GameObject.Find("missedZone").GetComponent<fruitmissed>();
+		Play.Click(end.RestartR);
+		Engine.Frame();
+		Assert.Equal(1, Time.timeScale);
+		Assert.Equal(1, Red(0));
+		MissFiveBalls();
+		Play.Click(GameObject.Find("missedZone").GetComponent<fruitmissed>().MainMenuR);
+		Assert.Equal("menu", Application.loadedLevelName);
+	}
 }
