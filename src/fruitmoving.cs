@@ -140,8 +140,6 @@ public class fruitmoving : MonoBehaviour {
 			  
 			  
 			  
-		 // Case 3 uses 1.5 seconds in both phases, so it does not follow the 2.8 second early-game
-		 // interval.
 		 if( myTimer <= 0 && move1 && rand == 3){
 			 
 			 if(myTimer1 >= 0 && myTimer1 <= 50)
@@ -151,7 +149,7 @@ public class fruitmoving : MonoBehaviour {
 			timer = Random.Range(1,4);
 			
 			spawn2 = Instantiate(fruits[2],  SetPoint.transform.position , SetPoint.transform.rotation) as GameObject;
-			myTimer = 1.5f;
+			myTimer = 2.8f;
 		 spawn2.rigidbody.AddForce(Vector3.up * 2, ForceMode.Impulse);
 			spawn2.rigidbody.AddForce(Vector3.right * 0.5f, ForceMode.Impulse);
 			  spawn2.rigidbody.AddTorque(transform.up * 100);

@@ -103,4 +103,19 @@ static class Play
 		Assert.False(fruit);
 		return fruit;
 	}
+
+	/// <summary>What each launch was when it came: its time, name, tag, position and body.</summary>
+	public static List<(float time, string name, string tag, Vector3 position, Vector3 velocity, Vector3 spin)> Launches(float seconds)
+	{
+		var seen = new HashSet<GameObject>();
+		var launches = new List<(float, string, string, Vector3, Vector3, Vector3)>();
+		for (int i = 0; i < seconds / Engine.step; i++) {
+			Engine.Frame();
+			foreach (var g in Engine.Objects.Where(g => g.name.EndsWith("(Clone)") && g.GetComponent<Rigidbody>() != null && seen.Add(g))) {
+				var body = g.GetComponent<Rigidbody>();
+				launches.Add((Time.time, g.name, g.tag, g.transform.position, body.velocity, body.angularVelocity));
+			}
+		}
+		return launches;
+	}
 }

@@ -42,27 +42,12 @@ public class PlayTests
 		Assert.Equal(1, Play.Count("shuri(Clone)"));
 	}
 
-	/// <summary>What each launch was when it came: its time, name, tag, position and body.</summary>
-	static List<(float time, string name, string tag, Vector3 position, Vector3 velocity, Vector3 spin)> Launches(float seconds)
-	{
-		var seen = new HashSet<GameObject>();
-		var launches = new List<(float, string, string, Vector3, Vector3, Vector3)>();
-		for (int i = 0; i < seconds / Engine.step; i++) {
-			Engine.Frame();
-			foreach (var g in Engine.Objects.Where(g => g.name.EndsWith("(Clone)") && g.GetComponent<Rigidbody>() != null && seen.Add(g))) {
-				var body = g.GetComponent<Rigidbody>();
-				launches.Add((Time.time, g.name, g.tag, g.transform.position, body.velocity, body.angularVelocity));
-			}
-		}
-		return launches;
-	}
-
 	[Fact]
 	public void FruitIsLaunchedFromTheSpawnPointsOnTimeAndABombEveryThreeSeconds()
 	{
 		Play.Level("Fruit_mode");
 		var spawnPoints = GameObject.Find("spawner").GetComponent<fruitmoving>().spawnPoints;
-		var launches = Launches(70);
+		var launches = Play.Launches(70);
 		var bombs = launches.Where(l => l.tag == "bomb").Select(l => l.time).ToList();
 		var fruit = launches.Where(l => l.tag != "bomb").ToList();
 
@@ -73,13 +58,28 @@ public class PlayTests
 		}
 		for (int i = 1; i < fruit.Count; i++) {
 			float gap = fruit[i].time - fruit[i - 1].time;
-			if (fruit[i].time < 50 && fruit[i - 1].name != "banana(Clone)")
+			if (fruit[i].time < 50)
 				Assert.InRange(gap, 2.79f, 3.5f);
 			if (fruit[i - 1].time > 51)
 				Assert.InRange(gap, 1.49f, 2.2f);
 		}
 		for (int i = 1; i < bombs.Count; i++)
 			Assert.InRange(bombs[i] - bombs[i - 1], 2.99f, 3.05f);
+	}
+
+	[Fact]
+	public void AfterABananaTheNextFruitWaitsTheEarlyInterval()
+	{
+		for (int round = 0; round < 20; round++) {
+			Play.Level("Fruit_mode");
+			var fruit = Play.Launches(47).Where(l => l.tag != "bomb").ToList();
+			int banana = fruit.FindIndex(l => l.name == "banana(Clone)");
+			if (banana >= 0 && banana + 1 < fruit.Count) {
+				Assert.InRange(fruit[banana + 1].time - fruit[banana].time, 2.79f, 3.5f);
+				return;
+			}
+		}
+		Assert.Fail("no banana came");
 	}
 
 	[Fact]
