@@ -76,15 +76,15 @@ public class shurikanmoving : MonoBehaviour {
 
 
 	/// <summary>
-	/// MoveTowards starts from this object, not the star. The star is placed at most 5 units toward
-	/// the target each frame, and does not move any further over time.
+	/// MoveTowards starts from the star's own position, so each frame carries it at most 5 units
+	/// further toward the target.
 	/// </summary>
 	void shurikan_moved(){
 
 		
 		shurikan.transform.LookAt (target);
 
-		shurikan.transform.position = Vector3.MoveTowards (transform.position, target, 5f);
+		shurikan.transform.position = Vector3.MoveTowards (shurikan.transform.position, target, 5f);
 		
 		// Orbits the star around this object at 90 degrees per second.
 		shurikan.transform.RotateAround (transform.position, transform.up, Time.deltaTime * 90f);

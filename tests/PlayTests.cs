@@ -31,6 +31,25 @@ public class PlayTests
 	}
 
 	[Fact]
+	public void TheAlternateThrowerFliesItsStarAllTheWayToTheTarget()
+	{
+		Play.Scene();
+		var cam = new GameObject("Camera");
+		cam.transform.position = new Vector3(0, 0, -10);
+		cam.AddComponent<Camera>().orthographicSize = 10;
+		var target = new GameObject("target");
+		target.transform.position = new Vector3(0, 8, 0);
+		target.AddComponent<Collider>();
+		var thrower = new GameObject("thrower").AddComponent<shurikanmoving>();
+		thrower.shuri = Engine.Prefab("star");
+		Engine.Frame();
+		Play.Click(target);
+		Assert.Equal(1, Play.Count("star(Clone)"));
+		Engine.Run(0.1f);
+		Assert.True((thrower.shurikan.transform.position - thrower.target).magnitude < 0.1f);
+	}
+
+	[Fact]
 	public void ATouchActsAsAClickAndIsSentToWhatItTouches()
 	{
 		Play.Level("Fruit_mode");
