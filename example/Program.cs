@@ -58,7 +58,8 @@ static class Program
 	{
 		foreach (var g in Engine.Objects) {
 			var s = Camera.main.WorldToScreenPoint(g.transform.position);
-			Console.WriteLine(string.Format("   {0} [{1}] at {2}, screen {3:0} {4:0}", g.name, g.tag, g.transform.position, s.x, Screen.height - s.y));
+			Console.WriteLine(string.Format("   {0} [{1}] at {2}, screen {3:0} {4:0}{5}", g.name, g.tag, g.transform.position, s.x, Screen.height - s.y,
+				g.renderer != null ? ", colour " + g.renderer.material.color : ""));
 		}
 	}
 }

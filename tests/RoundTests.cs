@@ -30,12 +30,16 @@ public class RoundTests
 	}
 
 	[Fact]
-	public void TenPumpkinHitsEndTheFruitRoundAndItsButtonsWork()
+	public void TenPumpkinHitsEndTheFruitRoundCompleteTheLevelAndTheButtonsWork()
 	{
 		Play.Level("Fruit_mode");
+		int before = Engine.Log.Count;
 		HitPumpkins(10);
 		Assert.Equal(0, Time.timeScale);
 		Assert.Contains(Engine.Drawn, d => d.text == "Hit: 10");
+		Assert.True(LevelCompleteGui.isComplete);
+		Assert.Equal(2, PlayerPrefs.GetInt("SavedLevel"));
+		Assert.Equal(1, Play.Logged("Ad shown: default", before));
 		Play.Click(GameObject.Find("pump").GetComponent<particular_fruit>().RestartR);
 		Engine.Frame();
 		Assert.Equal(1, Time.timeScale);
@@ -53,20 +57,6 @@ public class RoundTests
 	}
 
 	static LevelCompleteGui Complete { get { return GameObject.Find("ui").GetComponent<LevelCompleteGui>(); } }
-
-	[Fact]
-	public void TenPumpkinsInFruitModeCompleteTheLevelWithOneAd()
-	{
-		Play.Level("Fruit_mode");
-		int before = Engine.Log.Count;
-		HitPumpkins(10);
-		Engine.Run(1);
-		Assert.True(LevelCompleteGui.isComplete);
-		Assert.Equal(2, PlayerPrefs.GetInt("SavedLevel"));
-		Assert.Equal(1, Play.Logged("Ad shown: default", before));
-		Play.Click(Complete.MainMenuR);
-		Assert.Equal("menu", Application.loadedLevelName);
-	}
 
 	[Fact]
 	public void SixPumpkinsInSurvivalAndTheClockInTimerModeCompleteLevelsAndTheSavedLevelNeverGoesDown()
