@@ -34,6 +34,7 @@ public class particular_fruit : MonoBehaviour
 		pumpkins=10;
 		
 		adToggle=true;
+		
 		// Static, so reset here: a restarted round starts again at zero hits.
 		counter_mode_02 = 0;
 	
