@@ -19,6 +19,9 @@ public class Quit : MonoBehaviour {
 	public static bool isQuit;
 
 	private bool isMusic;
+
+	// The time scale found when the dialog opened, put back when it closes.
+	private float lastTimeScale = 1;
 	
 	float native_width = 1280;
 	float native_height = 800;
@@ -38,6 +41,10 @@ public class Quit : MonoBehaviour {
 		// The Android back key arrives as Escape, so it opens and closes the dialog.
 		if(Input.GetKeyDown(KeyCode.Escape)){
 			isQuit = !isQuit;
+			if(isQuit)
+				lastTimeScale = Time.timeScale;
+			else
+				Time.timeScale = lastTimeScale;
 		}
 	}
 	void OnGUI(){
@@ -66,6 +73,7 @@ public class Quit : MonoBehaviour {
 			
 			if (GUI.Button (noR, string.Empty, no)) {
 				isQuit = false;
+				Time.timeScale = lastTimeScale;
 			}
 		}
 	}
