@@ -40,6 +40,8 @@ public class QuitGame : MonoBehaviour {
 		// Escape, which is also the Android back key, toggles the dialog.
 		if(Input.GetKeyDown(KeyCode.Escape)){
 			isQuit = !isQuit;
+			if(!isQuit)
+				Time.timeScale = 1;
 		}
 	}
 	void OnGUI(){
@@ -74,6 +76,7 @@ public class QuitGame : MonoBehaviour {
 			
 			if (GUI.Button (noR, string.Empty, no)) {
 				isQuit = false;
+				Time.timeScale = 1;
 			}
 		}
 	}

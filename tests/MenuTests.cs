@@ -39,10 +39,12 @@ public class MenuTests
 		Engine.Frame();
 		Assert.False(Play.Shows("yes"));
 		Assert.True(Play.Shows("NewGame"));
+		Assert.Equal(1, Time.timeScale);
 
 		Engine.Key(KeyCode.Escape);
 		Engine.Key(KeyCode.Escape);
 		Assert.False(Play.Shows("yes"));
+		Assert.Equal(1, Time.timeScale);
 		Engine.Key(KeyCode.Escape);
 		Assert.Equal(1, Play.Logged("Ad shown: default", before));
 		Play.Press("yes");
@@ -60,6 +62,7 @@ public class MenuTests
 		Engine.Frame();
 		Assert.False(Play.Shows("Quit1"));
 		Assert.Equal("mode1", Application.loadedLevelName);
+		Assert.Equal(1, Time.timeScale);
 
 		Engine.Key(KeyCode.Escape);
 		Play.Press("yes");
