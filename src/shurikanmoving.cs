@@ -60,11 +60,11 @@ public class shurikanmoving : MonoBehaviour {
 				if (counter >= 1000) {
 					Debug.Log ("Raycast");
 				}
+			}
 
-				if (hit.collider.tag == "bomb") {
-					Instantiate(explosion,transform.position,transform.rotation);
-					Debug.Log ("Game over");
-				}
+			if (hit.collider.tag == "bomb") {
+				Instantiate(explosion,transform.position,transform.rotation);
+				Debug.Log ("Game over");
 			}
 			  
 	  }
