@@ -8,11 +8,11 @@ public class TouchToMouse : MonoBehaviour
 {
 	// Update is called once per frame
 	void Update () {
-	    // get a ray for the touch
-	    Ray _r = Camera.main.ScreenPointToRay(Input.mousePosition);
 	    // iterate through all the touches
 	    foreach (Touch _t in Input.touches)
 	    {
+	        // get a ray for the touch
+	        Ray _r = Camera.main.ScreenPointToRay(_t.position);
 	        RaycastHit _h;
 	        // if the object was hit, send the OnMouseDown() message..
 	        if (Physics.Raycast(_r, out _h) && (_t.phase == TouchPhase.Began))

@@ -78,7 +78,7 @@ namespace UnityEngine
 		/// <summary>A touch also acts as the mouse, as Unity does by default.</summary>
 		public static void Touch(float x, float y)
 		{
-			Input.touches = new[] { new Touch { phase = TouchPhase.Began } };
+			Input.touches = new[] { new Touch { phase = TouchPhase.Began, position = new Vector3(x, Screen.height - y, 0) } };
 			Click(x, y);
 		}
 

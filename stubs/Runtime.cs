@@ -20,6 +20,7 @@ namespace UnityEngine
 	public struct Touch
 	{
 		public TouchPhase phase;
+		public Vector3 position;
 	}
 
 	public static class Input
