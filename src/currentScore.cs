@@ -37,6 +37,6 @@ public class currentScore : MonoBehaviour {
 		float rx = Screen.width / native_width;
 		float ry = Screen.height / native_height;
 		GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(rx, ry, 1.0f));
-		GUI.Box (new Rect(Screen.width/7 - sizex2/2, offsetY2, sizex2, sizey2), "Score: "+score,font);
+		GUI.Box (new Rect(native_width/7 - sizex2/2, offsetY2, sizex2, sizey2), "Score: "+score,font);
 	}//function ongui
 }

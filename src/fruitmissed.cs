@@ -69,9 +69,9 @@ public class fruitmissed : MonoBehaviour {
 		float rx = Screen.width / native_width;
 		float ry = Screen.height / native_height;
 		GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(rx, ry, 1.0f));
-		GUI.Box (new Rect(Screen.width/7 - sizex1/2, offsetY1, sizex1, sizey1), "Fruit: "+counter_mode_01,font);
-		GUI.Box (new Rect(Screen.width/7 - sizex1/2, offsetY2, sizex2, sizey2), "Chance: "+chances,font);
-		GUI.Box (new Rect(Screen.width/8 - sizex2/2, offsetY, sizex, sizey), " ", font);
+		GUI.Box (new Rect(native_width/7 - sizex1/2, offsetY1, sizex1, sizey1), "Fruit: "+counter_mode_01,font);
+		GUI.Box (new Rect(native_width/7 - sizex1/2, offsetY2, sizex2, sizey2), "Chance: "+chances,font);
+		GUI.Box (new Rect(native_width/8 - sizex2/2, offsetY, sizex, sizey), " ", font);
 
 		// A time scale of zero halts physics, so no further trigger raises the count past five,
 		// while OnGUI keeps running and the buttons stay usable.

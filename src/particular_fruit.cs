@@ -65,10 +65,9 @@ public class particular_fruit : MonoBehaviour
 		float ry = Screen.height / native_height;
 		GUI.matrix = Matrix4x4.TRS (new Vector3 (0, 0, 0), Quaternion.identity, new Vector3 (rx, ry, 1));
 		
-		// The box x positions use the raw Screen.width, but GUI.matrix then scales them again.
-		GUI.Box (new Rect (Screen.width / 8 - sizex2 / 2, offsetY, sizex, sizey), " ", font);
-		GUI.Box (new Rect (Screen.width / 7 - sizex1 / 2, offsetY1, sizex1, sizey1), "Pumpkins: " + pumpkins, font);
-		GUI.Box (new Rect (Screen.width / 7 - sizex1 / 2, offsetY2, sizex2, sizey2), "Hit: " + counter_mode_02, font);
+		GUI.Box (new Rect (native_width / 8 - sizex2 / 2, offsetY, sizex, sizey), " ", font);
+		GUI.Box (new Rect (native_width / 7 - sizex1 / 2, offsetY1, sizex1, sizey1), "Pumpkins: " + pumpkins, font);
+		GUI.Box (new Rect (native_width / 7 - sizex1 / 2, offsetY2, sizex2, sizey2), "Hit: " + counter_mode_02, font);
 		
 		// Reaching exactly 10 hits pauses the game and shows the end buttons. Any count other than
 		// 10 skips this panel.

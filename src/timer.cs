@@ -74,13 +74,11 @@ public class timer : MonoBehaviour
         // factors are 1.5.
         GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(rx, ry, 1));
 
-        // Screen.width is used inside the scaled matrix, so this x position scales twice; at 1920
-        // wide, 240 becomes 360 on screen.
-        GUI.Box(new Rect(Screen.width / 8 - (sizex / 3.2f), offsetY, sizex, sizey), " ", font);
+        GUI.Box(new Rect(native_width / 8 - (sizex / 3.2f), offsetY, sizex, sizey), " ", font);
 
-        GUI.Box(new Rect(Screen.width / 7 - (sizex1 / 3f), offsetY1, sizex1, sizey1), "Timer: " + Mathf.RoundToInt(myTimer), font);
+        GUI.Box(new Rect(native_width / 7 - (sizex1 / 3f), offsetY1, sizex1, sizey1), "Timer: " + Mathf.RoundToInt(myTimer), font);
 
-        GUI.Box(new Rect(Screen.width / 7 - (sizex2 / 3f), offsetY2, sizex2, sizey2), "Score: " + score, font);
+        GUI.Box(new Rect(native_width / 7 - (sizex2 / 3f), offsetY2, sizex2, sizey2), "Score: " + score, font);
 
         if (complete == true && myTimer <= 0)
         {
