@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1 to 3: the main menu, the quit dialogs and the mode screen.</summary>
+/// <summary>The main menu, the quit dialogs and the mode screen.</summary>
 public class MenuTests
 {
 	[Fact]

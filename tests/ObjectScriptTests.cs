@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 12 to 14: Health, timed removal, the showcase camera and the joint gizmos.</summary>
+/// <summary>Health, timed removal, the showcase camera and the joint gizmos.</summary>
 public class ObjectScriptTests
 {
 	static Health Enemy(string tag, GameObject replacement, GameObject explosion)

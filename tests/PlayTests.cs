@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 4 to 6, 9 and 10: throwing, launching, hits, the timer round and pause.</summary>
+/// <summary>Throwing, launching, hits, the timer round and pause.</summary>
 public class PlayTests
 {
 	static charactershuri Thrower { get { return GameObject.Find("hand").GetComponent<charactershuri>(); } }

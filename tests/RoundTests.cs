@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 7, 8 and 11: how the Survival and Fruit rounds end, and level complete.</summary>
+/// <summary>How the Survival and Fruit rounds end, and level complete.</summary>
 public class RoundTests
 {
 	static masterObject Master { get { return GameObject.Find("ui").GetComponent<masterObject>(); } }
