@@ -13,7 +13,7 @@ public class bombDestruction : MonoBehaviour {
 	
 	
 	}
-	void OnCollsionrEnter(Collision col){
+	void OnCollisionEnter(Collision col){
 	
 	}
 }

@@ -45,7 +45,7 @@ public class particular_fruit : MonoBehaviour
 	{
 	
 	}
-	void OnCollsionEnter(Collision col){
+	void OnCollisionEnter(Collision col){
 		
 		if(col.gameObject.tag == "shuri"){
 			
