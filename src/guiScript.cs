@@ -68,7 +68,7 @@ public class guiScript : MonoBehaviour {
 			
 			if (GUI.Button (Sound1R, string.Empty, Sound1)) {
 				// This only mutes the AudioSource on this object.
-				GetComponent<AudioSource>().audio.mute = true;
+				GetComponent<AudioSource>().mute = true;
 				
 			}
 	    }
